@@ -7,6 +7,7 @@ namespace Webdiyer.MvcPagerDemo.Models
 	using System.Reflection;
 	using System.Linq.Expressions;
 	using System;
+	using Webdiyer.Mvc3Demo.Models;
 	
 	[global::System.Data.Linq.Mapping.DatabaseAttribute(Name="NORTHWND")]
 	public class MvcPagerSampleDataContext : System.Data.Linq.DataContext

@@ -1,8 +1,8 @@
 namespace Webdiyer.Mvc3Demo.Models
 {
     using System;
-    using System.Data.Objects;
-    using System.Data.EntityClient;
+    using System.Data.Entity.Core.Objects;
+    using System.Data.Entity.Core.EntityClient;
     
     /// <summary>
     /// The name "OrderEntities" serves both as the configuration connection-string key and as the

@@ -1,7 +1,8 @@
 namespace Webdiyer.Mvc3Demo.Models
 {
     using System;
-    using System.Data.Objects.DataClasses;
+    using System.Data.Entity.Core.Objects.DataClasses;
+    using System.Data.Linq.Mapping;
     using System.Runtime.Serialization;
 
     /// <summary>
@@ -11,6 +12,7 @@ namespace Webdiyer.Mvc3Demo.Models
     [Serializable()]
     [DataContract(IsReference = true)]
     [EdmEntityTypeAttribute(NamespaceName="NORTHWNDModel", Name="Order")]
+    [Table(Name="dbo.Orders")]
     public class Order : EntityObject
     {
         /// <summary>
@@ -24,6 +26,7 @@ namespace Webdiyer.Mvc3Demo.Models
         }
         private int _OrderID;
         [EdmScalarPropertyAttribute(EntityKeyProperty=true, IsNullable=false)]
+        [Column(IsPrimaryKey=true)]
         [DataMemberAttribute()]
         public int OrderID
         {
@@ -47,6 +50,7 @@ namespace Webdiyer.Mvc3Demo.Models
         }
         private string _CustomerID;
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
+        [Column]
         [DataMemberAttribute()]
         public string CustomerID
         {
@@ -67,6 +71,7 @@ namespace Webdiyer.Mvc3Demo.Models
         }
         private global::System.Nullable<int> _EmployeeID;
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
+        [Column]
         [DataMemberAttribute()]
         public Nullable<int> EmployeeID
         {
@@ -86,6 +91,7 @@ namespace Webdiyer.Mvc3Demo.Models
         /// </summary>
         private global::System.Nullable<global::System.DateTime> _OrderDate;
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
+        [Column]
         [DataMemberAttribute()]
         public Nullable<global::System.DateTime> OrderDate
         {
@@ -96,13 +102,14 @@ namespace Webdiyer.Mvc3Demo.Models
             set
             {
                 ReportPropertyChanging("OrderDate");
-                _OrderDate = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value);
+                _OrderDate = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value);
                 ReportPropertyChanged("OrderDate");
             }
         }
 
         private global::System.Nullable<global::System.DateTime> _RequiredDate;
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
+        [Column]
         [DataMemberAttribute()]
         public global::System.Nullable<global::System.DateTime> RequiredDate
         {
@@ -113,12 +120,13 @@ namespace Webdiyer.Mvc3Demo.Models
             set
             {
                 ReportPropertyChanging("RequiredDate");
-                _RequiredDate = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value);
+                _RequiredDate = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value);
                 ReportPropertyChanged("RequiredDate");
             }
         }
         private global::System.Nullable<global::System.DateTime> _ShippedDate;
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
+        [Column]
         [DataMemberAttribute()]
         public Nullable<global::System.DateTime> ShippedDate
         {
@@ -129,12 +137,13 @@ namespace Webdiyer.Mvc3Demo.Models
             set
             {
                 ReportPropertyChanging("ShippedDate");
-                _ShippedDate = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value);
+                _ShippedDate = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value);
                 ReportPropertyChanged("ShippedDate");
             }
         }
         private global::System.Nullable<int> _ShipVia;
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
+        [Column]
         [DataMemberAttribute()]
         public Nullable<int> ShipVia
         {
@@ -155,6 +164,7 @@ namespace Webdiyer.Mvc3Demo.Models
         /// </summary>
         private global::System.Nullable<decimal> _Freight;
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
+        [Column]
         [DataMemberAttribute()]
         public Nullable<decimal> Freight
         {
@@ -165,13 +175,14 @@ namespace Webdiyer.Mvc3Demo.Models
             set
             {
                 ReportPropertyChanging("Freight");
-                _Freight = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value);
+                _Freight = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value);
                 ReportPropertyChanged("Freight");
             }
         }
 
         private string _ShipName;
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
+        [Column]
         [DataMemberAttribute()]
         public string ShipName
         {
@@ -189,6 +200,7 @@ namespace Webdiyer.Mvc3Demo.Models
 
         private string _ShipAddress;
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
+        [Column]
         [DataMemberAttribute()]
         public string ShipAddress
         {
@@ -206,6 +218,7 @@ namespace Webdiyer.Mvc3Demo.Models
 
         private string _ShipCity;
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
+        [Column]
         [DataMemberAttribute()]
         public string ShipCity
         {
@@ -223,6 +236,7 @@ namespace Webdiyer.Mvc3Demo.Models
 
         private string _ShipRegion;
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
+        [Column]
         [DataMemberAttribute()]
         public string ShipRegion
         {
@@ -240,6 +254,7 @@ namespace Webdiyer.Mvc3Demo.Models
 
         private string _ShipPostalCode;
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
+        [Column]
         [DataMemberAttribute()]
         public string ShipPostalCode
         {
@@ -257,6 +272,7 @@ namespace Webdiyer.Mvc3Demo.Models
 
         private string _ShipCountry;
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
+        [Column]
         [DataMemberAttribute()]
         public string ShipCountry
         {

@@ -1,0 +1,1 @@
+<%@ Application Inherits="Mvc3Demo.MvcApplication" Language="C#" %>
