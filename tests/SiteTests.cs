@@ -23,4 +23,23 @@ public class SiteTests
     {
         Assert.Contains("href=\"/Orders/CustomRoutePaging/employee_5/page_1\"", Get("/"));
     }
+
+    [Fact]
+    public void PagesShowEmployeeOrdersLatestOrdersAndPageLinks()
+    {
+        var first = Get("/Orders/CustomRoutePaging/employee_4/page_1");
+        Assert.Equal(new[] { 10250, 10252, 10257, 10259 }, Numbers(first, @"<tr><td>(\d+)</td>"));
+        Assert.Equal(new[] { 10259, 10260, 10261 }, Numbers(first, @"<li>(\d+):").OrderBy(n => n));
+        Assert.Contains("<span>1</span>", first);
+        Assert.Equal(new[] { 2 }, Numbers(first, @"href=""/Orders/CustomRoutePaging/employee_4/page_(\d+)"""));
+        var second = Get("/Orders/CustomRoutePaging/employee_4/page_2");
+        Assert.Equal(new[] { 10260, 10261 }, Numbers(second, @"<tr><td>(\d+)</td>"));
+        Assert.Equal(new[] { 1 }, Numbers(second, @"href=""/Orders/CustomRoutePaging/employee_4/page_(\d+)"""));
+    }
+
+    [Fact]
+    public void BadPageValueShowsErrorView()
+    {
+        Assert.Contains("Sorry, an error occurred", Get("/Orders/CustomRoutePaging/employee_5/page_x", HttpStatusCode.InternalServerError));
+    }
 }
