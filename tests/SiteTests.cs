@@ -3,6 +3,8 @@ using System.Linq;
 using System.Net;
 using System.Net.Http;
 using System.Text.RegularExpressions;
+using System.Web;
+using System.Web.Routing;
 using Xunit;
 
 public class SiteTests
@@ -35,6 +37,16 @@ public class SiteTests
         var second = Get("/Orders/CustomRoutePaging/employee_4/page_2");
         Assert.Equal(new[] { 10260, 10261 }, Numbers(second, @"<tr><td>(\d+)</td>"));
         Assert.Equal(new[] { 1 }, Numbers(second, @"href=""/Orders/CustomRoutePaging/employee_4/page_(\d+)"""));
+    }
+
+    [Fact]
+    public void PagingRouteValuesMakeThePagingUrl()
+    {
+        var routes = new RouteCollection();
+        Mvc3Demo.MvcApplication.RegisterRoutes(routes);
+        var context = new HttpContextWrapper(new HttpContext(new HttpRequest("", "http://localhost/", ""), new HttpResponse(null)));
+        var values = new RouteValueDictionary(new { controller = "Orders", action = "CustomRoutePaging", employeeId = 4, pageIndex = 2 });
+        Assert.Equal("/Orders/CustomRoutePaging/employee_4/page_2", routes.GetVirtualPath(new RequestContext(context, new RouteData()), values).VirtualPath);
     }
 
     [Fact]

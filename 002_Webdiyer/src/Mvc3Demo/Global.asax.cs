@@ -22,18 +22,17 @@ namespace Mvc3Demo
             // handlers.
             routes.IgnoreRoute("{resource}.axd/{*pathInfo}");
 
-            routes.MapRoute(
-                "Default",                                              // 路由名称
-                "{controller}/{action}/{id}",                           // 带有参数的 URL
-                new { controller = "Home", action = "Index", id = UrlParameter.Optional }  // 参数默认值
-            );
-            // Added after Default. Default's three-segment pattern cannot match these four-segment
-            // paging URLs, so they still reach this route. Page 1 is used when pageIndex is
-            // absent.
+            // Added before Default, so that links built from paging route values take this URL form
+            // instead of Default's query string. Page 1 is used when pageIndex is absent.
             routes.MapRoute("Paging",//路由名称
             "{controller}/{action}/employee_{employeeId}/page_{pageIndex}",//带参数的URL
             new {controller="Orders",action="CustomRoutePaging",pageIndex=1,employeeId=UrlParameter.Optional}   
            //参数默认值
+            );
+            routes.MapRoute(
+                "Default",                                              // 路由名称
+                "{controller}/{action}/{id}",                           // 带有参数的 URL
+                new { controller = "Home", action = "Index", id = UrlParameter.Optional }  // 参数默认值
             );
         }
 
