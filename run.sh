@@ -3,7 +3,7 @@
 # "bash run.sh test" then runs the tests against it.
 set -e
 cd "$(dirname "$0")"
-site=$PWD/002_Webdiyer/src/Mvc3Demo
+site=$PWD/src/Mvc3Demo
 pg_ctlcluster 15 main start 2>/dev/null || true
 su postgres -c "psql -qc \"CREATE ROLE northwnd LOGIN PASSWORD 'northwnd'\"" 2>/dev/null || true
 su postgres -c "createdb -O northwnd NORTHWND" 2>/dev/null || true
