@@ -44,10 +44,21 @@ public class SiteTests
     {
         var routes = new RouteCollection();
         Mvc3Demo.MvcApplication.RegisterRoutes(routes);
-        var context = new HttpContextWrapper(new HttpContext(new HttpRequest("", "http://localhost/", ""), new HttpResponse(null)));
+        var context = new Context();
         var values = new RouteValueDictionary(new { controller = "Orders", action = "CustomRoutePaging", employeeId = 4, pageIndex = 2 });
         Assert.Equal("/Orders/CustomRoutePaging/employee_4/page_2", routes.GetVirtualPath(new RequestContext(context, new RouteData()), values).VirtualPath);
     }
+
+    // A System.Web HttpContext would point this process's ConfigurationManager at web.config, away from the tests' own config.
+    class Context : HttpContextBase
+    {
+        public override HttpRequestBase Request { get; } = new Request();
+        public override HttpResponseBase Response { get; } = new Response();
+    }
+
+    class Request : HttpRequestBase { public override string ApplicationPath => "/"; }
+
+    class Response : HttpResponseBase { public override string ApplyAppPathModifier(string virtualPath) => virtualPath; }
 
     [Fact]
     public void BadPageValueShowsErrorView()
