@@ -69,7 +69,7 @@ namespace Webdiyer.Mvc3Demo.Models
                 ReportPropertyChanged("CustomerID");
             }
         }
-        private global::System.Nullable<int> _EmployeeID;
+        private Nullable<int> _EmployeeID;
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [Column]
         [DataMemberAttribute()]
@@ -89,11 +89,11 @@ namespace Webdiyer.Mvc3Demo.Models
         /// <summary>
         /// A null date is stored as null. It is never turned into DateTime.MinValue.
         /// </summary>
-        private global::System.Nullable<global::System.DateTime> _OrderDate;
+        private Nullable<DateTime> _OrderDate;
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [Column]
         [DataMemberAttribute()]
-        public Nullable<global::System.DateTime> OrderDate
+        public Nullable<DateTime> OrderDate
         {
             get
             {
@@ -102,16 +102,16 @@ namespace Webdiyer.Mvc3Demo.Models
             set
             {
                 ReportPropertyChanging("OrderDate");
-                _OrderDate = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value);
+                _OrderDate = StructuralObject.SetValidValue(value);
                 ReportPropertyChanged("OrderDate");
             }
         }
 
-        private global::System.Nullable<global::System.DateTime> _RequiredDate;
+        private Nullable<DateTime> _RequiredDate;
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [Column]
         [DataMemberAttribute()]
-        public global::System.Nullable<global::System.DateTime> RequiredDate
+        public Nullable<DateTime> RequiredDate
         {
             get
             {
@@ -120,15 +120,15 @@ namespace Webdiyer.Mvc3Demo.Models
             set
             {
                 ReportPropertyChanging("RequiredDate");
-                _RequiredDate = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value);
+                _RequiredDate = StructuralObject.SetValidValue(value);
                 ReportPropertyChanged("RequiredDate");
             }
         }
-        private global::System.Nullable<global::System.DateTime> _ShippedDate;
+        private Nullable<DateTime> _ShippedDate;
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [Column]
         [DataMemberAttribute()]
-        public Nullable<global::System.DateTime> ShippedDate
+        public Nullable<DateTime> ShippedDate
         {
             get
             {
@@ -137,11 +137,11 @@ namespace Webdiyer.Mvc3Demo.Models
             set
             {
                 ReportPropertyChanging("ShippedDate");
-                _ShippedDate = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value);
+                _ShippedDate = StructuralObject.SetValidValue(value);
                 ReportPropertyChanged("ShippedDate");
             }
         }
-        private global::System.Nullable<int> _ShipVia;
+        private Nullable<int> _ShipVia;
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [Column]
         [DataMemberAttribute()]
@@ -162,7 +162,7 @@ namespace Webdiyer.Mvc3Demo.Models
         /// Freight is nullable, so an order without a freight amount reads back as null rather than
         /// zero.
         /// </summary>
-        private global::System.Nullable<decimal> _Freight;
+        private Nullable<decimal> _Freight;
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [Column]
         [DataMemberAttribute()]
@@ -175,7 +175,7 @@ namespace Webdiyer.Mvc3Demo.Models
             set
             {
                 ReportPropertyChanging("Freight");
-                _Freight = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value);
+                _Freight = StructuralObject.SetValidValue(value);
                 ReportPropertyChanged("Freight");
             }
         }
